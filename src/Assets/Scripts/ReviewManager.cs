@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ReviewManager : SingletonMonoBehaviour<ReviewManager>
+{
+  #region Prefabの参照
+  [SerializeField, Header("-----各OSのID-----")] private int _iosID = 0;    //iOSのApp ID
+  [SerializeField] private string _androidID = "com.example.app";               //AndroidのパッケージID
+  #endregion
+
+  #region プロパティ
+  public bool CanReviewInApp { get { return _canReviewInApp; } }
+  #endregion
+
+  #region メンバー変数
+  private bool _canReviewInApp = false;
+  #endregion
+
+
+
+  #region 初期化
+  /// <summary>
+  /// 初期化
+  /// </summary>
+  protected override void Init()
+  {
+    base.Init();
+  }
+  #endregion
+
+  public void RequestReview()
+  {
+    Application.OpenURL("market://details?id=" + _androidID);
+  }
+}
