@@ -1,0 +1,20 @@
+// Stand-in for Unity's UI package (UnityEngine.UI): the UI components that the game's scripts use.
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public Sprite sprite { get; set; }
+        public Color color { get; set; } = new Color(1, 1, 1, 1);
+        public void SetNativeSize() { }
+    }
+
+    public class Text : Behaviour
+    {
+        public string text { get; set; } = "";
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value { get; set; }
+    }
+}
