@@ -48,6 +48,8 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T();
