@@ -59,11 +59,19 @@ public static class Player
         Settle();
     }
 
+    // Runs the frames until nothing is pending (30 s of game time at most), reporting whenever no panel is mid-fade,
+    // so that each frame of a cut-scene shows.
     static void Settle()
     {
+        float start = Host.time;
         try
         {
-            Host.RunUntilIdle(30);
+            do
+            {
+                Host.Frame();
+                if (!Host.objects.Any(o => o.activeSelf && o.GetComponent<CanvasGroup>()?.alpha is > 0 and < 1)) Report();
+            }
+            while (Host.pending && Host.time - start < 30);
         }
         catch (Exception e)
         {
