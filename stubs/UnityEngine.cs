@@ -27,7 +27,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return other is Object o ? this == o : base.Equals(other); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
     }
 
     public class GameObject : Object
@@ -97,9 +96,7 @@ namespace UnityEngine
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
 
-    public class Behaviour : Component { }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 
@@ -152,14 +149,14 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public void PlayOneShot(AudioClip clip) { Console.WriteLine("sound: " + clip.name); }
         public void Pause() { Console.WriteLine("audio: " + name + " paused"); }
         public void UnPause() { Console.WriteLine("audio: " + name + " resumed"); }
     }
 
-    public class CanvasGroup : Behaviour
+    public class CanvasGroup : Component
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
