@@ -113,6 +113,18 @@ public static class Player
         }
     }
 
+    // A method of that name with at most one parameter, public or not, on the type or a base type.
+    static MethodInfo Method(Type type, string name)
+    {
+        var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        for (; type != null; type = type.BaseType)
+        {
+            var method = type.GetMethods(flags).FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= 1);
+            if (method != null) return method;
+        }
+        return null;
+    }
+
     static void Call(string objectName, string methodName, string arg)
     {
         var target = Host.objects.FirstOrDefault(o => o.name == objectName);
@@ -121,14 +133,9 @@ public static class Player
             Console.WriteLine("no object named " + objectName);
             return;
         }
-        var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-        var receivers = new object[] { target }.Concat(target.GetComponents<Component>());
-        var found = receivers.SelectMany(r => r.GetType().GetMethods(flags)
-                .Concat(r.GetType().BaseType?.GetMethods(flags | BindingFlags.DeclaredOnly) ?? new MethodInfo[0])
-                .Where(m => m.Name == methodName || m.Name == "set_" + methodName)
-                .Where(m => m.GetParameters().Length == (arg == null ? 0 : 1) || m.GetParameters().Length == 1)
-                .Select(m => (r, m)))
-            .OrderBy(p => p.m.Name != methodName).FirstOrDefault();
+        var receivers = new object[] { target }.Concat(target.GetComponents<Component>()).ToList();
+        var found = receivers.Select(r => (r, m: Method(r.GetType(), methodName))).FirstOrDefault(p => p.m != null);
+        if (found.m == null) found = receivers.Select(r => (r, m: Method(r.GetType(), "set_" + methodName))).FirstOrDefault(p => p.m != null);
         if (found.m == null)
         {
             Console.WriteLine("no method " + methodName + " on " + objectName);

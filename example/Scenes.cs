@@ -140,9 +140,7 @@ public static class Scenes
             int i = int.Parse(n.Substring(8));
             return Rect(n, 0, i == 3 ? 0 : 420 - 280 * i, 600, 100);
         }
-        if (n == "turnLBtn") return Rect(n, -260, 0, 100, 100);
-        if (n == "turnRBtn") return Rect(n, 260, 0, 100, 100);
-        if (n == "zoomDBtn") return Rect(n, 0, -480, 100, 100);
+        if (n == "turnLBtn" || n == "turnRBtn" || n == "zoomDBtn") return Rect(n, 0, 0, 100, 100);
         if (n == "Movie_Panel" || n == "fadeCanvas" || n == "MenuCanvas") return Plain(n, false);
         if (n.StartsWith("Movie_"))
         {
