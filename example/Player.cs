@@ -63,15 +63,12 @@ public static class Player
     // so that each frame of a cut-scene shows.
     static void Settle()
     {
-        float start = Host.time;
         try
         {
-            do
+            Host.RunUntilIdle(30, () =>
             {
-                Host.Frame();
                 if (!Host.objects.Any(o => o.activeSelf && o.GetComponent<CanvasGroup>()?.alpha is > 0 and < 1)) Report();
-            }
-            while (Host.pending && Host.time - start < 30);
+            });
         }
         catch (Exception e)
         {
