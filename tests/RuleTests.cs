@@ -101,7 +101,12 @@ public class RuleTests : GameTest
     [Fact]
     public void TheBagTheMouldAndTheKnifeOnTheFondantGiveWhatTheyHold()
     {
-        Start("Item_Chocolate_00", "Item_ChocoMold_01", "Item_FondantChocolat_00", "Item_Knife_00");
+        Start("Item_Chocolate_00", "Item_ChocoMold_00", "Item_FondantChocolat_00", "Item_Knife_00");
+        Tap("ItemManager pushItemBtn01", "GameManager Btn_R05_Refrigerator00_01", "GameManager Btn_R05_Set_ChocoMold_00",
+            "GameManager zoomDown", "GameManager Btn_R05_Refrigerator00_01", "GameManager Btn_R05_Get_ChocolateKey_00",
+            "GameManager zoomDown", "GameManager Btn_R05_Refrigerator00_01");
+        Assert.False(Active("Btn_Get_ChocolateKey_00"));
+        Assert.Single(Slots, "Item_ChocoMold_01");
         Tap("ItemManager pushItemBtn00", "ItemManager pushItemBtn00", "GameManager Btn_Chocolate_01");
         Assert.True(Active("Item_Chocolate_01"));
         Tap("GameManager Btn_Item_Get_CowPlate_00");

@@ -2624,7 +2624,7 @@ public class GameManager : MonoBehaviour
     //冷蔵庫00_01
     public void Btn_R05_Refrigerator00_01(){
         fadeInModule(floor05Zoom01[4],2);
-        if(getBoolCheck("Item_ChocolateKey_00")){
+        if(getBoolCheck("Item_ChocolateKey_00") || getBoolCheck("Item_ChocoMold_01")){
             this.Set_ChocoMold_00.SetActive(false);
             this.Btn_Set_ChocoMold_00.SetActive(false);
             this.Image_Get_ChocolateKey_00.SetActive(false);
