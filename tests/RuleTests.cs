@@ -129,8 +129,15 @@ public class RuleTests : GameTest
         PlayerPrefs.SetInt("HintCt", 1);
         Start();
         Assert.Equal("If you use a dog's plate as a door, let's see the pattern of the chocolate in the box.", HintOrAnswer(1));
-        Assert.Equal("Let's enter the chocolate pattern into the \" Round Hex Hexagonal (Line Feed) Triangle Hexagon Square \" door.", HintOrAnswer(2));
+        Assert.Equal("Let's enter the chocolate pattern into the \" Round Square Hexagon (Line Feed) Triangle Hexagon Square \" door.", HintOrAnswer(2));
         Assert.Equal("", HintOrAnswer(0));
+        foreach (var (step, order) in new[] { (0, "high, medium, low, high, medium"), (13, "right, right, left, right, left, left"),
+            (16, "right upper → lower left → upper left → lower right → upper left") })
+        {
+            Tap("HintManager setHintCt " + step);
+            Assert.Contains(order, HintOrAnswer(2));
+        }
+        Tap("HintManager setHintCt 1");
         Application.systemLanguage = SystemLanguage.Japanese;
         Assert.Equal("犬のプレートをドアに使ったら、箱に入ったチョコレートの模様を見てみよう。", HintOrAnswer(1));
         Assert.Equal("チョコレートの模様は「丸四角六角（改行）三角六角四角」ドアに入力しよう。", HintOrAnswer(2));

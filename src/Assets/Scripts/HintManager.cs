@@ -94,8 +94,8 @@ public class HintManager : MonoBehaviour
 };
     private string[]AnswerEnArray =
 {
-        "Let's enter the height on the desk \" high, medium low low high middle \" of the light. ",
-        "Let's enter the chocolate pattern into the \" Round Hex Hexagonal (Line Feed) Triangle Hexagon Square \" door. ",
+        "Let's enter the height on the desk \" high, medium, low, high, medium \" of the light. ",
+        "Let's enter the chocolate pattern into the \" Round Square Hexagon (Line Feed) Triangle Hexagon Square \" door. ",
         "Let's write on the back of the knife into the \" EW 38 \" box. ",
         "Let me pass the coins to the cows.",
         "Tap on the chocolate in the bag and examine it, since you have items on the back side, let 's get it.",
@@ -107,10 +107,10 @@ public class HintManager : MonoBehaviour
         "Let's put away the chocolate in the shoulder in the refrigerator.",
         "Let's use the key of chocolate for the house of chocolate.",
         "Let's use a screwdriver for a chocolate fountain.",
-        "Let's enter chocolate fountain with \" chocolate in orange chocolat \" with \" right, left, right, left, left \". ",
+        "Let's enter chocolate fountain with \" chocolate in orange chocolat \" with \" right, right, left, right, left, left \". ",
         "Let's get items from the table where the pigs were,",
         "When you cut the chocolate cake with a knife and look at the section color in the order of the top decorations, \" White Yellow Red (line feed) Red Purple Yellow (Line Feed) White Yellow White \" Enter into the door. ",
-        "If you enter GHANA at the position of the shelf's alphabet, \" Enter right upper → lower left → upper left → upper right → upper left \" Enter into the cabinet. ",
+        "If you enter GHANA at the position of the shelf's alphabet, \" Enter right upper → lower left → upper left → lower right → upper left \" Enter into the cabinet. ",
         "Once you attach the handle to the oven, turn on the screws and use a screwdriver.",
         "Cut the fondant chocolate with a knife to get items",
         "If you look at the calendar numbers in the order of the cashier's arrow, \" 25131 \" Let's enter the cash register",
