@@ -166,7 +166,7 @@ public class RuleTests : GameTest
 
     [Theory]
     [InlineData(Status.MOVIE_FINISHED, true, true, false)]
-    [InlineData(Status.PREPARE_FINISHED, true, true, true)]
+    [InlineData(Status.PREPARE_FINISHED, false, false, true)]
     [InlineData(Status.PREPARE_ERROR, true, false, true)]
     [InlineData(Status.ANYTIME_SKIP, false, false, false)]
     public void TheRewardFilmsAnswerDecidesTheHintTheInterstitialAndTheMusic(Status status, bool shown, bool interstitial, bool resumed)

@@ -119,10 +119,6 @@ public class Moviepop : MonoBehaviour
                 break;
             case AdfurikunMovieRewardUtility.ADF_MovieStatus.PREPARE_FINISHED:
 
-                AdMobManager.Instance.showInterstitial();
-                hintCanvas.SetActive(true);
-
-                HintText.GetComponent<Text>().text = hintManager.getTextHintOrAns();
                 SoundManager.Instance.bgmSource.UnPause();
                 break;
 
