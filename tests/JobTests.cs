@@ -227,6 +227,7 @@ public class JobTests : GameTest
         printed = Tap("GameManager menuClose");
         Assert.False(Active("MenuCanvas"));
         Assert.Contains("ad: set native movie at 20, 98 size 600 x 100", printed);
+        Assert.Contains("ad: set native movie at 20, 518 size 600 x 100", Tap("GameManager showHintNative"));
     }
 
     [Fact]

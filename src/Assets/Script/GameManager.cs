@@ -1024,8 +1024,8 @@ public class GameManager : MonoBehaviour
     }
     public void showHintNative()
     {
-        isNowAdfuri3 = true;
         setAdFuriPanel3(this.panelObj3);
+        isNowAdfuri3 = true;
     }
 
     public void turnL(){
