@@ -920,8 +920,8 @@ public class GameManager : MonoBehaviour
                 height = Screen.height / 2;
                 if (tarObj.transform.localPosition.y >= 0)
                 {
-                    height -= tarObj.transform.localPosition.y * heightscale;
-                    height -= tarObj.GetComponent<RectTransform>().sizeDelta.y * heightscale / 2;
+                    height -= tarObj.transform.localPosition.y * width2;
+                    height -= tarObj.GetComponent<RectTransform>().sizeDelta.y * width2 / 2;
                 }
                 else
                 {

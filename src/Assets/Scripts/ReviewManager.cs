@@ -30,6 +30,9 @@ public class ReviewManager : SingletonMonoBehaviour<ReviewManager>
 
   public void RequestReview()
   {
-    Application.OpenURL("market://details?id=" + _androidID);
+    if (Application.platform == RuntimePlatform.IPhonePlayer)
+      Application.OpenURL("https://itunes.apple.com/jp/app/itunes-u/id" + _iosID + "?action=write-review");
+    else
+      Application.OpenURL("market://details?id=" + _androidID);
   }
 }

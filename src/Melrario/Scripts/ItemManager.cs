@@ -102,6 +102,10 @@ public class ItemManager : MonoBehaviour
                 //どこかのボタンが押されている場合
                 if (selectBtnNum != /*使用可能*/  selectBtn.noBtn)
                 {
+                    if (StateBtn[(int)selectBtnNum] == btnState.ITEM_PANEL)
+                    {
+                        closeItemPanel();
+                    }
                     StateBtn[(int)selectBtnNum] = btnState.NO_SELECT;
                     ItemListButton[(int)selectBtnNum].GetComponent<Image>().color = new Color(255f, 255f, 255f, 0.4f);
                 }
