@@ -101,7 +101,7 @@ public class Moviepop : MonoBehaviour
 
     private void MovieRewardCallback(ArrayList vars)
     {
-        AdfurikunMovieRewardUtility.ADF_MovieStatus status = (AdfurikunMovieRewardUtility.ADF_MovieStatus)(int)vars[0];
+        AdfurikunMovieRewardUtility.ADF_MovieStatus status = (AdfurikunMovieRewardUtility.ADF_MovieStatus)vars[0];
             string itemName = (string)vars[1];
         string itemCount = (string)vars[2];
         
