@@ -1,5 +1,5 @@
 // The host's part: the loading scene and GameScene, built in code as Unity would load them from
-// their scene files (shared/SCENE.md). Sprites and clips are blank placeholders named after their field.
+// their scene files. Sprites and clips are blank placeholders named after their field.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// One short test a job of shared/JOBS.md, each through the game's own code as the example joins it.
+// One short test a job of the game, each through the game's own code as the example joins it.
 using System.Collections;
 using System.IO;
 using System.Linq;
